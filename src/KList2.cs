@@ -130,17 +130,23 @@ namespace MP3TAGEDITTOR
                 // the motion. Example: y=0, slidingY=80, press at 25 gives (25+80)/40 = 2.
                 selection = (e.Y + slidingY - y) / itemHeight;
                 
-                 // Clamps against temp_songlist, not kitems, so both must hold the same count. An
+                 // Clamps against clamplist, not kitems, so both must hold the same count. An
                  // empty song list gives -1.
-                 if (selection > CommonFunctions.temp_songlist.Count -1 || selection <0)
+                 if (selection > clamplist.Count -1 || selection <0)
                 {
-                    selection = CommonFunctions.temp_songlist.Count - 1; 
+                    selection = clamplist.Count - 1; 
                 }                
             }
             
             veloc = 0;
 
             return true;
+        }
+
+        // The list that a tap is clamped against: the search results, one entry an item.
+        protected virtual System.Collections.Generic.List<string> clamplist
+        {
+            get { return CommonFunctions.temp_songlist; }
         }
 
         public int getcurrent()
@@ -309,7 +315,7 @@ namespace MP3TAGEDITTOR
                 g.DrawString(item.text, font, brush, new RectangleF(5, drawY + 4, width, itemHeight));
                 font.Dispose();
                 brush.Dispose();
-                g.Dispose();
+                pen.Dispose();
             }
         }
     }

@@ -340,8 +340,9 @@ namespace MP3TAGEDITTOR
         }
 
         /// <summary>
-        /// Folders are listed first, then .mp3 files, each by its last path segment only. Example:
-        /// "\Music\a.mp3" has its last backslash at 6, so Substring(7, 12 - 6 - 1) gives "a.mp3".
+        /// Folders are listed first, then .mp3 files, each by its last path segment only, split at
+        /// the platform's separator (Mono joins "\Music" and "a.mp3" as "\Music/a.mp3"). Example:
+        /// "\Music\a.mp3" has its last separator at 6, so Substring(7, 12 - 6 - 1) gives "a.mp3".
         /// </summary>
         public void loadselectlist(string Parent)
         {
@@ -350,13 +351,13 @@ namespace MP3TAGEDITTOR
             string[] files = Directory.GetFiles(Parent, "*.mp3");
             foreach (string str2 in directories)
             {
-                int num = str2.LastIndexOf(@"\");
+                int num = str2.LastIndexOf(Path.DirectorySeparatorChar);
                 string str3 = str2.Substring(num + 1, (str2.Length - num) - 1);
                 this.listBox1.Items.Add(str3);
             }
             foreach (string str4 in files)
             {
-                int num2 = str4.LastIndexOf(@"\");
+                int num2 = str4.LastIndexOf(Path.DirectorySeparatorChar);
                 string str5 = str4.Substring(num2 + 1, (str4.Length - num2) - 1);
                 this.listBox1.Items.Add(str5);
             }
@@ -424,6 +425,7 @@ namespace MP3TAGEDITTOR
             base.Dispose();
             base.Close();
             GC.Collect();
+            System.Windows.Forms.Application.Exit();
         }
 
         private void menuItem5_Click(object sender, EventArgs e)
