@@ -37,9 +37,9 @@ public class TagTests
 		byte[] Body = Frames.SelectMany(f => f).Concat(new byte[16]).ToArray();
 		int n = Body.Length;
 		byte[] Header = { 0x49, 0x44, 0x33, (byte)Version, 0, 0, (byte)((n >> 21) & 127), (byte)((n >> 14) & 127), (byte)((n >> 7) & 127), (byte)(n & 127) };
-		string Path2 = Path.Combine(Folder, Name);
-		File.WriteAllBytes(Path2, (Frames.Length > 0 ? Header.Concat(Body) : new byte[0]).Concat(Audio).ToArray());
-		return Path2;
+		string FilePath = Path.Combine(Folder, Name);
+		File.WriteAllBytes(FilePath, (Frames.Length > 0 ? Header.Concat(Body) : new byte[0]).Concat(Audio).ToArray());
+		return FilePath;
 	}
 
 	static bool Holds(byte[] Data, byte[] Part)
