@@ -81,7 +81,7 @@ namespace MP3TAGEDITTOR
             // Fill the background of the bitmap.
             // NOTE: The Bitmap size is itemHeight * itemCount.
             SolidBrush brush1 = new SolidBrush(Color.FromArgb(31, 103, 144));
-            g.FillRectangle(brush1, 0, slidingY, width, kitems.Count * itemHeight);
+            g.FillRectangle(brush1, 0, 0, width, kitems.Count * itemHeight);
             brush1.Dispose();
 
             pen = new Pen(Color.Black);
@@ -99,6 +99,7 @@ namespace MP3TAGEDITTOR
             pen.Dispose();
             brush.Dispose();
             font.Dispose();
+            g.Dispose();
         }
 
         /// <summary>
@@ -261,7 +262,9 @@ namespace MP3TAGEDITTOR
             }
             else
             {
-                g.FillRectangle(new SolidBrush(Color.FromArgb(21, 87, 118)), new Rectangle(0, 0, width, itemHeight));
+                SolidBrush brush1 = new SolidBrush(Color.FromArgb(21, 87, 118));
+                g.FillRectangle(brush1, new Rectangle(0, 0, width, itemHeight));
+                brush1.Dispose();
             }
             Font font = new Font("Ariel", 10f, FontStyle.Bold);
             SolidBrush brush = new SolidBrush(Color.FromArgb(101, 190, 248));
@@ -286,7 +289,7 @@ namespace MP3TAGEDITTOR
 
 
             // Keeps the list and its selection bar inside the list area.
-            g.Clip = new Region(new Rectangle(x, y, width, height));
+            g.SetClip(new Rectangle(x, y, width, height));
             // Draw the bitmap of the list
             g.DrawImage(theBitmap, new Rectangle(x, y, width, height), new Rectangle(0, slidingY, width, height), GraphicsUnit.Pixel);
 
@@ -303,16 +306,18 @@ namespace MP3TAGEDITTOR
                 KItem item = (KItem)kitems[selection];
                 if (selectImg != null)
                 {
-                    g.DrawImage(selectImg, new Rectangle(0, drawY, width, itemHeight), new Rectangle(0, 0, width, itemHeight), GraphicsUnit.Pixel);
+                    g.DrawImage(selectImg, new Rectangle(x, drawY, width, itemHeight), new Rectangle(0, 0, width, itemHeight), GraphicsUnit.Pixel);
                 }
                 else
                 {
-                    g.FillRectangle(new SolidBrush(Color.LightGray), new Rectangle(0, drawY, width, itemHeight));
+                    brush = new SolidBrush(Color.LightGray);
+                    g.FillRectangle(brush, new Rectangle(x, drawY, width, itemHeight));
+                    brush.Dispose();
                 }
                 font = new Font("Ariel", 10f, FontStyle.Bold);
                 brush = new SolidBrush(Color.FromArgb(101, 190, 248));
                 pen = new Pen(Color.Red);
-                g.DrawString(item.text, font, brush, new RectangleF(5, drawY + 4, width, itemHeight));
+                g.DrawString(item.text, font, brush, new RectangleF(x + 5, drawY + 4, width, itemHeight));
                 font.Dispose();
                 brush.Dispose();
                 pen.Dispose();

@@ -80,6 +80,7 @@ namespace MP3TAGEDITTOR
         /// </summary>
         private void leave()
         {
+            this.timer1.Dispose();
             this.klist.kitems.Clear();
             this.backBuffer.Dispose();
             this.backBufferBitmap.Dispose();

@@ -107,17 +107,20 @@ namespace MP3TAGEDITTOR
             if (this.listBox1.SelectedIndex != -1)
             {
                 string str = this.listBox1.SelectedItem.ToString();
+                string path;
                 // At the root the path already ends in a backslash, so a second one is not added.
                 if (this.temploc != @"\")
                 {
-                    this.temploc = this.temploc + @"\" + str;
+                    path = this.temploc + @"\" + str;
                 }
                 else
                 {
-                    this.temploc = this.temploc + str;
+                    path = this.temploc + str;
                 }
-                if (Directory.Exists(this.temploc))
+                // The browse path only moves into a folder, never onto a file.
+                if (Directory.Exists(path))
                 {
+                    this.temploc = path;
                     this.loadselectlist(this.temploc);
                 }
                 else
@@ -251,6 +254,11 @@ namespace MP3TAGEDITTOR
             {
                 this.components.Dispose();
             }
+            // The timer is not in components, so it would keep ticking into the released list.
+            if (disposing)
+            {
+                this.timer1.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -328,7 +336,6 @@ namespace MP3TAGEDITTOR
             // avoid partial frames.
             this.klist.Render(this.backBuffer);
             e.Graphics.DrawImage(this.backBufferBitmap, 0, 0);
-            e.Graphics.Dispose();
         }
 
         /// <summary>

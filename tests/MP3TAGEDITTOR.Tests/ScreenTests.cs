@@ -99,7 +99,17 @@ public class ScreenTests
 		Directory.CreateDirectory(Path.Combine(Folder, "Rock"));
 		SongList List = new SongList();
 		List.loadselectlist(Folder);
-		Assert.Equal(new object[] { "Rock", "a.mp3" }, ((ListBox)Field(List, "listBox1")).Items.Cast<object>().ToArray());
+		ListBox Box = (ListBox)Field(List, "listBox1");
+		Assert.Equal(new object[] { "Rock", "a.mp3" }, Box.Items.Cast<object>().ToArray());
+		// >> on a file shows "Not a valid Directory", closed here, and stays in the folder.
+		List.GetType().GetField("temploc", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(List, Folder);
+		Box.SelectedIndex = 1;
+		Timer Closer = new Timer { Interval = 200 };
+		Closer.Tick += (s, e) => { foreach(Form Open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { Open.Close(); } };
+		Closer.Start();
+		Call(List, "button2_Click");
+		Closer.Dispose();
+		Assert.Equal(Folder, Field(List, "temploc"));
 	}
 
 	[Fact]
