@@ -89,10 +89,10 @@ namespace MP3TAGEDITTOR
             font = new Font("Arial", 10, FontStyle.Bold);
 
             int k = 0;
-            foreach (KItem itel in kitems)
+            foreach (KItem item in kitems)
             {
                 g.DrawRectangle(pen, -1, k, width + 1, itemHeight);
-                g.DrawString(itel.text, font, brush, new RectangleF(5, k + 4, width, itemHeight));
+                g.DrawString(item.text, font, brush, new RectangleF(5, k + 4, width, itemHeight));
                 k += itemHeight;
             }
 

@@ -116,14 +116,14 @@ namespace MP3TAGEDITTOR
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            bool flag = this.klist.ScreenUpdateTick();
+            bool repaint = this.klist.ScreenUpdateTick();
             this.timerCount++;
             if ((this.timerCount % 10) == 0)
             {
                 this.timerCount = 0;
                 this.klist.VelocUpdateTick();
             }
-            if (flag)
+            if (repaint)
             {
                 base.Refresh();
             }

@@ -106,16 +106,16 @@ namespace MP3TAGEDITTOR
         {
             if (this.listBox1.SelectedIndex != -1)
             {
-                string str = this.listBox1.SelectedItem.ToString();
+                string name = this.listBox1.SelectedItem.ToString();
                 string path;
                 // At the root the path already ends in a backslash, so a second one is not added.
                 if (this.temploc != @"\")
                 {
-                    path = this.temploc + @"\" + str;
+                    path = this.temploc + @"\" + name;
                 }
                 else
                 {
-                    path = this.temploc + str;
+                    path = this.temploc + name;
                 }
                 // The browse path only moves into a folder, never onto a file.
                 if (Directory.Exists(path))
@@ -230,9 +230,9 @@ namespace MP3TAGEDITTOR
                     MessageBox.Show("Please Select an Mp3 File");
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                MessageBox.Show(exception2.ToString());
+                MessageBox.Show(exception.ToString());
             }
         }
 
@@ -262,7 +262,7 @@ namespace MP3TAGEDITTOR
             base.Dispose(disposing);
         }
 
-        private void Form2_Load(object sender, EventArgs e)
+        private void SongList_Load(object sender, EventArgs e)
         {
             // The widget always opens in the stopped state. It is shown here only when the setting
             // is "on".
@@ -273,7 +273,7 @@ namespace MP3TAGEDITTOR
             }
         }
 
-        private void Form2_MouseDown(object sender, MouseEventArgs e)
+        private void SongList_MouseDown(object sender, MouseEventArgs e)
         {
             // Visibility of the play widget is re-applied from the setting on every press, so a
             // change made on the settings screen takes effect here.
@@ -291,7 +291,7 @@ namespace MP3TAGEDITTOR
             }
         }
 
-        private void Form2_MouseMove(object sender, MouseEventArgs e)
+        private void SongList_MouseMove(object sender, MouseEventArgs e)
         {
             // Drag-scrolling only runs when there are more than five songs. Each move repaints
             // straight away.
@@ -302,7 +302,7 @@ namespace MP3TAGEDITTOR
             }
         }
 
-        private void Form2_MouseUp(object sender, MouseEventArgs e)
+        private void SongList_MouseUp(object sender, MouseEventArgs e)
         {
             this.klist.MouseUp(e);
         }
@@ -356,17 +356,17 @@ namespace MP3TAGEDITTOR
             this.listBox1.Items.Clear();
             string[] directories = Directory.GetDirectories(Parent);
             string[] files = Directory.GetFiles(Parent, "*.mp3");
-            foreach (string str2 in directories)
+            foreach (string directory in directories)
             {
-                int num = str2.LastIndexOf(Path.DirectorySeparatorChar);
-                string str3 = str2.Substring(num + 1, (str2.Length - num) - 1);
-                this.listBox1.Items.Add(str3);
+                int separator = directory.LastIndexOf(Path.DirectorySeparatorChar);
+                string name = directory.Substring(separator + 1, (directory.Length - separator) - 1);
+                this.listBox1.Items.Add(name);
             }
-            foreach (string str4 in files)
+            foreach (string file in files)
             {
-                int num2 = str4.LastIndexOf(Path.DirectorySeparatorChar);
-                string str5 = str4.Substring(num2 + 1, (str4.Length - num2) - 1);
-                this.listBox1.Items.Add(str5);
+                int separator = file.LastIndexOf(Path.DirectorySeparatorChar);
+                string name = file.Substring(separator + 1, (file.Length - separator) - 1);
+                this.listBox1.Items.Add(name);
             }
         }
 
@@ -401,9 +401,9 @@ namespace MP3TAGEDITTOR
                 tagEdittor.Show();
                 tagEdittor.TopMost = true;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                MessageBox.Show(exception2.ToString());
+                MessageBox.Show(exception.ToString());
             }
         }
 
@@ -541,9 +541,9 @@ namespace MP3TAGEDITTOR
                     this.action = 0;
                     System.Windows.Forms.Application.DoEvents();
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
-                    MessageBox.Show("Error Stopping. Details: " + exception2.ToString());
+                    MessageBox.Show("Error Stopping. Details: " + exception.ToString());
                 }
             }
         }
@@ -566,16 +566,15 @@ namespace MP3TAGEDITTOR
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            bool flag = false;
             // True when the list changed and needs a repaint.
-            flag = this.klist.ScreenUpdateTick();
+            bool repaint = this.klist.ScreenUpdateTick();
             this.timerCount++;
             if ((this.timerCount % 10) == 0)
             {
                 this.timerCount = 0;
                 this.klist.VelocUpdateTick();
             }
-            if (flag)
+            if (repaint)
             {
                 base.Refresh();
             }
@@ -754,10 +753,10 @@ namespace MP3TAGEDITTOR
             base.Menu = this.mainMenu1;
             base.Name = "SongList";
             this.Text = "Song List";
-            base.Load += new EventHandler(this.Form2_Load);
-            base.MouseUp += new MouseEventHandler(this.Form2_MouseUp);
-            base.MouseDown += new MouseEventHandler(this.Form2_MouseDown);
-            base.MouseMove += new MouseEventHandler(this.Form2_MouseMove);
+            base.Load += new EventHandler(this.SongList_Load);
+            base.MouseUp += new MouseEventHandler(this.SongList_MouseUp);
+            base.MouseDown += new MouseEventHandler(this.SongList_MouseDown);
+            base.MouseMove += new MouseEventHandler(this.SongList_MouseMove);
             this.panel2.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
