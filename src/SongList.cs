@@ -91,8 +91,7 @@ namespace MP3TAGEDITTOR
             int length = this.temploc.LastIndexOf(@"\");
             if (length != 0)
             {
-                string path = this.temploc.Substring(0, length);
-                this.temploc = path;
+                this.temploc = this.temploc.Substring(0, length);
                 this.loadselectlist(this.temploc);
             }
             else
@@ -388,7 +387,7 @@ namespace MP3TAGEDITTOR
                 System.Windows.Forms.Application.DoEvents();
                 // location is indexed in parallel with songlist, and the list items were added in
                 // songlist order. The current list index therefore maps straight to the file path.
-                CommonFunctions.Selectedlocation = CommonFunctions.location[this.klist.getcurrent()].ToString();
+                CommonFunctions.Selectedlocation = CommonFunctions.location[this.klist.getcurrent()];
                 this.Disposewmp();
                 this.klist.kitems.Clear();
                 this.backBuffer.Dispose();
@@ -520,7 +519,7 @@ namespace MP3TAGEDITTOR
                 try
                 {
                     // Plays the highlighted list entry, applying the stored volume on each start.
-                    this.player.URL = CommonFunctions.location[this.klist.getcurrent()].ToString();
+                    this.player.URL = CommonFunctions.location[this.klist.getcurrent()];
                     this.player.settings.volume = CommonFunctions.PlayVolume;
                     this.player.controls.play();
                     this.pictureBox1.Image = UIResource.stop;
@@ -558,8 +557,8 @@ namespace MP3TAGEDITTOR
             {
                 if (CommonFunctions.songlist[i].ToLower().IndexOf(input.ToLower()) > -1)
                 {
-                    CommonFunctions.temp_songlist.Add(CommonFunctions.songlist[i].ToString());
-                    CommonFunctions.temp_location.Add(CommonFunctions.location[i].ToString());
+                    CommonFunctions.temp_songlist.Add(CommonFunctions.songlist[i]);
+                    CommonFunctions.temp_location.Add(CommonFunctions.location[i]);
                 }
             }
         }
