@@ -146,7 +146,7 @@ namespace MP3TAGEDITTOR
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
             this.AutoScaleDimensions = new SizeF(192f, 192f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            base.ClientSize = new Size(480, 0x218);
+            base.ClientSize = new Size(480, 536);
             base.Menu = this.mainMenu1;
             base.Name = "SearchList";
             this.Text = "Search List";

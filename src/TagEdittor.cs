@@ -100,34 +100,34 @@ namespace MP3TAGEDITTOR
             this.menuItem1.Click += new EventHandler(this.menuItem1_Click);
             this.menuItem2.Text = "Back";
             this.menuItem2.Click += new EventHandler(this.menuItem2_Click);
-            this.label1.ForeColor = Color.FromArgb(0x65, 190, 0xf8);
-            this.label1.Location = new Point(0x10, 0x10);
+            this.label1.ForeColor = Color.FromArgb(101, 190, 248);
+            this.label1.Location = new Point(16, 16);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x1c0, 0x40);
+            this.label1.Size = new Size(448, 64);
             base.Controls.Add(this.label1);
             for (int i = 0; i < this.names.Length; i++)
             {
                 this.labels[i] = new Label();
                 this.labels[i].Font = new Font("Courier New", 11f, FontStyle.Bold);
-                this.labels[i].ForeColor = Color.FromArgb(9, 0x43, 0x55);
-                this.labels[i].Location = new Point(0x10, 0x60 + (i * 0x40));
+                this.labels[i].ForeColor = Color.FromArgb(9, 67, 85);
+                this.labels[i].Location = new Point(16, 96 + (i * 64));
                 this.labels[i].Name = "label" + (i + 2);
-                this.labels[i].Size = new Size(0x90, 0x30);
+                this.labels[i].Size = new Size(144, 48);
                 this.labels[i].Text = this.names[i];
                 this.textBoxes[i] = new TextBox();
-                this.textBoxes[i].BackColor = Color.FromArgb(0x2d, 0x7f, 0xb7);
-                this.textBoxes[i].ForeColor = Color.FromArgb(0x65, 190, 0xf8);
-                this.textBoxes[i].Location = new Point(0xa0, 0x60 + (i * 0x40));
+                this.textBoxes[i].BackColor = Color.FromArgb(45, 127, 183);
+                this.textBoxes[i].ForeColor = Color.FromArgb(101, 190, 248);
+                this.textBoxes[i].Location = new Point(160, 96 + (i * 64));
                 this.textBoxes[i].Name = "textBox" + (i + 1);
-                this.textBoxes[i].Size = new Size(0x130, 0x29);
+                this.textBoxes[i].Size = new Size(304, 41);
                 this.textBoxes[i].TabIndex = i;
                 base.Controls.Add(this.labels[i]);
                 base.Controls.Add(this.textBoxes[i]);
             }
             this.AutoScaleDimensions = new SizeF(192f, 192f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.BackColor = Color.FromArgb(0x1f, 0x67, 0x90);
-            base.ClientSize = new Size(480, 0x218);
+            this.BackColor = Color.FromArgb(31, 103, 144);
+            base.ClientSize = new Size(480, 536);
             base.Menu = this.mainMenu1;
             base.Name = "TagEdittor";
             this.Text = "Tag Edittor";
